@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using _SCREEN_CAPTURE;
 
 namespace FileTool
 {
@@ -616,7 +615,7 @@ namespace FileTool
             string strReturn = "";
             if (!(strText == null || string.IsNullOrEmpty(strText)))
             {
-                int intD = strText.LastIndexOf(@"\");
+                int intD = Math.Max(strText.LastIndexOf(@"\"), strText.LastIndexOf("/"));
                 int intZ = strText.LastIndexOf(@".");
                 if (intZ < intD) intZ = -1;
                 if (iType == 1)
@@ -818,7 +817,11 @@ namespace FileTool
         #region 截图处理
         private void JieTu()
         {
-            FrmCapture frm = new FrmCapture();
+            ScreenShot frm = new ScreenShot();
+            Rectangle bounds = Screen.PrimaryScreen.Bounds;
+            Bitmap screen = new Bitmap(bounds.Width, bounds.Height);
+            using (Graphics g = Graphics.FromImage(screen)) g.CopyFromScreen(bounds.Location, Point.Empty, bounds.Size);
+            frm.BackgroundImage = screen;
             frm.Show();
         }
         #endregion
