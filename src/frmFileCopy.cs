@@ -662,7 +662,7 @@ namespace FileTool
         {
             using (SolidBrush b = new SolidBrush(this.dgvwjlb.RowHeadersDefaultCellStyle.ForeColor))
             {
-                e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 2, e.RowBounds.Location.Y + e.RowBounds.Height / 2 - 7); 
+                e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font ?? dgvwjlb.Font, b, e.RowBounds.Location.X + 2, e.RowBounds.Location.Y + e.RowBounds.Height / 2 - 7); 
             }
         }
         #endregion 表格事件
