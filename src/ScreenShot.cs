@@ -270,8 +270,8 @@ namespace FileTool
             Image img = new Bitmap(Rect.Width, Rect.Height);
             Graphics g = Graphics.FromImage(img);
             g.CopyFromScreen(Rect.X + 1, Rect.Y + 1, 0, 0, Rect.Size);
+            // The clipboard keeps img itself (Mono hands it out only when asked), so it is not disposed.
             Clipboard.SetImage(img);
-            img.Dispose();
             g.Dispose();
         }
 

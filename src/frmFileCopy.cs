@@ -679,14 +679,14 @@ namespace FileTool
         {
             string lj = cmbfblj.Text;
             if (!lj.StartsWith("\\")) lj = Application.StartupPath + "\\" + cmbfblj.Text.Replace("/", "\\");
-            System.Diagnostics.Process.Start("explorer.exe", lj);
+            System.Diagnostics.Process.Start("explorer.exe", Path.GetFullPath(lj));
         }
 
         private void btndkwjj3_Click(object sender, EventArgs e)
         {
             string lj = cmblslj.Text;
             if (!lj.StartsWith("\\")) lj = Application.StartupPath + "\\" + cmblslj.Text.Replace("/", "\\");
-            System.Diagnostics.Process.Start("explorer.exe",   lj);
+            System.Diagnostics.Process.Start("explorer.exe", Path.GetFullPath(lj));
         }
 
         private void btnkcxzwjj_Click(object sender, EventArgs e)
@@ -702,7 +702,7 @@ namespace FileTool
         {
             string lj = cmbyswj.Text;
             if (!lj.StartsWith("\\")) lj = Application.StartupPath + "\\" + cmbyswj.Text.Replace("/", "\\");
-            System.Diagnostics.Process.Start("explorer.exe", lj);
+            System.Diagnostics.Process.Start("explorer.exe", Path.GetFullPath(lj));
         }
 
         private void btnbcpz_Click(object sender, EventArgs e)
@@ -742,7 +742,7 @@ namespace FileTool
         {
             string lj = cmbxgwj.Text;
             if (!lj.StartsWith("\\")) lj = Application.StartupPath + "\\" + cmbxgwj.Text.Replace("/", "\\");
-            System.Diagnostics.Process.Start("explorer.exe", lj);
+            System.Diagnostics.Process.Start("explorer.exe", Path.GetFullPath(lj));
         }
 
         /// <summary>
