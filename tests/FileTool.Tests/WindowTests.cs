@@ -42,15 +42,16 @@ public class WindowTests
         {
             typeof(frmFileCopy).GetField("oldyswj", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(ui.Form, "picked");
             var cmb = ui.Get<ComboBox>("cmbyswj");
-            var timer = new Timer { Interval = 300 };
-            timer.Tick += (s, e) =>
+            using (var timer = new Timer { Interval = 300 })
             {
-                foreach (Form dlg in Application.OpenForms.Cast<Form>().Where(x => x != ui.Form).ToList())
-                    dlg.AcceptButton.PerformClick();
-            };
-            timer.Start();
-            cmb.SelectedIndex = cmb.Items.Count - 1;
-            timer.Dispose();
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form dlg in Application.OpenForms.Cast<Form>().Where(x => x != ui.Form).ToList())
+                        dlg.AcceptButton.PerformClick();
+                };
+                timer.Start();
+                cmb.SelectedIndex = cmb.Items.Count - 1;
+            }
             Assert.Equal("picked/", cmb.Text);
             Assert.Equal("picked/", cmb.Items[0]);
         }
@@ -124,11 +125,11 @@ public class WindowTests
             IntPtr handle = ui.Form.Handle;
             ui.Get<ContextMenuStrip>("cmsNotify").Items["tsmitc"].PerformClick();
             Ui.Pump(300);
-            Assert.Empty(Application.OpenForms.Cast<Form>());
             // Mono's Application.Exit skips FormClosed, which releases the hotkeys; the program's
-            // process ends there, but this one goes on to other tests.
+            // process ends there, but this one goes on to other tests, whatever this one's outcome.
             UnregisterHotKey(handle, 100);
             UnregisterHotKey(handle, 200);
+            Assert.Empty(Application.OpenForms.Cast<Form>());
         }
     }
 }
