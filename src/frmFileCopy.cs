@@ -789,7 +789,7 @@ namespace FileTool
             {
                 if (100 == (int)m.WParam) //最小化
                 {
-                    if (WindowState != FormWindowState.Minimized)
+                    if (Visible && WindowState != FormWindowState.Minimized)
                     {
                         this.WindowState = FormWindowState.Minimized;
                         this.Hide();

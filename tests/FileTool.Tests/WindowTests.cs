@@ -77,7 +77,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void AltAHidesToTheTrayAndTheTrayMenuRestores()
+    public void AltATogglesTheTrayAndTheTrayMenuRestores()
     {
         using (var ui = new Ui())
         {
@@ -85,6 +85,11 @@ public class WindowTests
             Ui.Xdotool("key alt+a");
             Assert.True(Ui.WaitFor(() => !ui.Form.Visible));
             Assert.True(icon.Visible);
+            Ui.Xdotool("key alt+a");
+            Assert.True(Ui.WaitFor(() => ui.Form.Visible));
+            Assert.False(icon.Visible);
+            Ui.Xdotool("key alt+a");
+            Assert.True(Ui.WaitFor(() => !ui.Form.Visible));
             ui.Get<ContextMenuStrip>("cmsNotify").Items["tsmixs"].PerformClick();
             Assert.True(ui.Form.Visible);
             Assert.Equal(FormWindowState.Normal, ui.Form.WindowState);
