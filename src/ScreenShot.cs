@@ -46,7 +46,8 @@ namespace FileTool
         private Image baseImage;
         /// <summary>
         /// Selection in client coordinates; downPoint is the corner where the drag began, and
-        /// DrawScreen measures width and height from it.
+        /// DrawScreen measures width and height from it. When the drag ends it moves to Rect's
+        /// top-left corner, which the arrow keys rely on.
         /// </summary>
         private Rectangle Rect;
         private Point downPoint;
@@ -79,6 +80,7 @@ namespace FileTool
                 {
                     Rect.X = e.X;
                     Rect.Y = e.Y;
+                    Rect.Size = Size.Empty;
                     downPoint = new Point(e.X, e.Y);
                 }
             }
@@ -104,6 +106,7 @@ namespace FileTool
             {
                 isDowned = false;
                 blReady = true;
+                downPoint = Rect.Location;
             }
         }
 
@@ -124,9 +127,11 @@ namespace FileTool
                 // a fresh clone.
                 Image temp = (Image)baseImage.Clone();
                 Graphics g = Graphics.FromImage(temp);
+                Font font = new Font("宋体", 10, (FontStyle.Bold));
                 g.FillRectangle(Brushes.White, new Rectangle(e.X, (e.Y - 18), 300, 18));
                 g.DrawString(" 点击鼠标左键并拖动；Esc键或鼠标右键取消！",
-                    new Font("宋体", 10, (FontStyle.Bold)), Brushes.Blue, new Rectangle(e.X, (e.Y - 16), 1000, 100));
+                    font, Brushes.Blue, new Rectangle(e.X, (e.Y - 16), 1000, 100));
+                font.Dispose();
                 g.Dispose();
                 MainPainter.DrawImage(temp, 0, 0);
                 temp.Dispose();
@@ -220,16 +225,18 @@ namespace FileTool
 
         private void ScreenShot_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // Releases the base image and the form Graphics created in Load.
+            // Releases the base image, the pen and the form Graphics created in Load.
             baseImage.Dispose();
+            pen.Dispose();
             MainPainter.Dispose();
         }
 
         /// <summary>
-        /// When the corner lies above or left of Rect, that edge moves to the corner and the size
-        /// is measured back to the anchor; otherwise the size is the corner minus the anchor. For
-        /// example, anchor (100,100) and pointer (60,130) give Rect (60,100,40,30). Rect is changed
-        /// as a side effect, and the image passed in is drawn on and returned.
+        /// Rect starts at the anchor. When the corner lies above or left of the anchor, that edge
+        /// moves to the corner and the size is measured back to the anchor; otherwise the size is
+        /// the corner minus the anchor. For example, anchor (100,100) and pointer (60,130) give
+        /// Rect (60,100,40,30). Rect is changed as a side effect, and the image passed in is drawn
+        /// on and returned.
         /// </summary>
         private Image DrawScreen(Image back, int Mouse_x, int Mouse_y)
         {
@@ -237,31 +244,36 @@ namespace FileTool
             Graphics g = Graphics.FromImage(back);
             //确定选择无崖的宽和高
             int width = 0, height = 0;
-            if (Mouse_y < Rect.Y)
+            Rect.Location = downPoint;
+            if (Mouse_y < downPoint.Y)
             {
                 Rect.Y = Mouse_y;
                 height = downPoint.Y - Mouse_y;
             }
             else height = Mouse_y - downPoint.Y;
-            if (Mouse_x < Rect.X)
+            if (Mouse_x < downPoint.X)
             {
                 Rect.X = Mouse_x;
                 width = downPoint.X - Mouse_x;
             }
             else width = Mouse_x - downPoint.X;
             Rect.Size = new Size(width, height);
+            Font font = new Font("宋体", 9, (FontStyle.Bold));
             // The hint panel sits 38 px above the frame and shows its current size.
             g.FillRectangle(Brushes.White, new Rectangle(Rect.X, (Rect.Y - 38), 410, 36));
-            g.DrawString(" 回车或框内双击进入[粘贴板]；Esc键或框外双击取消；鼠标右键重选！\n 方向键(←)移位置，Shift+方向键改大小！  (大小：" + width + " x " + height + " px)", new Font("宋体", 9, (FontStyle.Bold)),
+            g.DrawString(" 回车或框内双击进入[粘贴板]；Esc键或框外双击取消；鼠标右键重选！\n 方向键(←)移位置，Shift+方向键改大小！  (大小：" + width + " x " + height + " px)", font,
                 Brushes.Green, new Rectangle(Rect.X, (Rect.Y - 34), 500, 50));
             //在新的图像上重绘截图框
             g.DrawRectangle(pen, Rect);
+            font.Dispose();
             g.Dispose();
             return back;
         }
 
         private void CopyScreen()
         {
+            // A frame narrower or lower than two pixels has no interior to copy.
+            if (Rect.Width < 2 || Rect.Height < 2) return;
             // The one-pixel frame covers both edges, so shrinking by one and offsetting by one
             // copies only the interior. For example, X=10 and Width=20 draw lines at 10 and 30,
             // and the copy takes the 19 pixels from 11 to 29 off the live screen.

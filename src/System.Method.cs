@@ -4,8 +4,8 @@
  * type. The handlers turn Enter into Tab, turn Left or Right at the start or end of the text into
  * Shift+Tab or Tab, and move Up or Down to a control in roughly the same column. Keys go through
  * SendKeys.Send, which queues them, so focus has not yet moved when a handler runs
- * ComboBoxDroppedDown. That method therefore searches forward from the sender for the control that
- * will take focus and drops its list open if it is a combo box.
+ * ComboBoxDroppedDown. That method therefore searches from the sender, in the direction focus moves,
+ * for the control that will take focus and drops its list open if it is a combo box.
  */
 using System;
 using System.Windows.Forms;
@@ -199,13 +199,13 @@ namespace FileTool
                     && txt1.SelectionStart == 0)
                 {
                     SendKeys.Send(@"+{TAB}");
-                    ComboBoxDroppedDown(txt1);
+                    ComboBoxDroppedDown(txt1, false);
                 }
                 else if (mtb != null && string.IsNullOrEmpty(mtb.SelectedText)
                     && mtb.SelectionStart == 0)
                 {
                     SendKeys.Send(@"+{TAB}");
-                    ComboBoxDroppedDown(mtb);
+                    ComboBoxDroppedDown(mtb, false);
                 }
             }
             else
@@ -229,14 +229,15 @@ namespace FileTool
         /// 判定焦点下个控件是否为ComboBox，并下拉、关掉
         /// </summary>
         /// <param name="objsd">焦点下个控件</param>
-        private static void ComboBoxDroppedDown(Control objsd)
+        /// <param name="blNext">false when focus moves backward (Shift+Tab)</param>
+        private static void ComboBoxDroppedDown(Control objsd, bool blNext = true)
         {
-            // Walks forward in tab order, skipping hidden controls and those that are not tab
-            // stops, and stops at the first visible tab stop. The walk ends without action when
-            // GetNextControl returns null at the end of the order.
+            // Walks in tab order the way focus moves, skipping hidden controls and those that are
+            // not tab stops, and stops at the first visible tab stop. The walk ends without action
+            // when GetNextControl returns null at the end of the order.
             while (true)
             {
-                Control ctrl = objsd.FindForm().GetNextControl(objsd, true);
+                Control ctrl = objsd.FindForm().GetNextControl(objsd, blNext);
                 if (ctrl == null) break;
                 if (ctrl as ComboBox != null && ctrl.Visible && ctrl.TabStop)
                 {

@@ -47,147 +47,156 @@ namespace FileTool
             btnbclslj.Enabled = false;
             btnbcfblj.Enabled = false;
 
-            //处理不包含文件夹
-            strbhwjj = "|" + txtbhwjj.Text + "|";
-            strbhwjj = strbhwjj.ToLower();
-            //处理不包含扩展名
-            strbhkzm = "|" + txtbhkzm.Text + "|";
-            strbhkzm = strbhkzm.ToLower();
-            //处理不包含文件名
-            arrbhwjm = txtbhwjm.Text.ToLower().Split('|');
+            try
+            {
+                //处理不包含文件夹
+                strbhwjj = "|" + txtbhwjj.Text + "|";
+                strbhwjj = strbhwjj.ToLower();
+                //处理不包含扩展名
+                strbhkzm = "|" + txtbhkzm.Text + "|";
+                strbhkzm = strbhkzm.ToLower();
+                //处理不包含文件名
+                arrbhwjm = txtbhwjm.Text.ToLower().Split('|');
 
-            //检查路径
-            if (!cmbyswj.Text.EndsWith("\\") && !cmbyswj.Text.EndsWith("/"))  cmbyswj.Text += "\\";
-            if (!cmbxgwj.Text.EndsWith("\\") && !cmbxgwj.Text.EndsWith("/"))  cmbxgwj.Text += "\\";
-            oldyswj = cmbyswj.Text;
-            oldxgwj = cmbxgwj.Text;
-            string strysj  = oldyswj;
-            string strxgj  = oldxgwj;
-            if (!strysj.StartsWith( "\\") )
-            {
-                strysj = Application.StartupPath + "\\" + cmbyswj.Text.Replace("/", "\\");
-            }
-            if (!strxgj.StartsWith("\\"))
-            {
-                strxgj = Application.StartupPath + "\\" + cmbxgwj.Text.Replace("/", "\\");
-            }
-            if (!Directory.Exists(strysj))
-            {
-                MessageBox.Show("找不到原始文件！",  "提示",   MessageBoxButtons.OK );
-                btnksdb.Enabled  = true;
-                return ;
-            }
-            if (!Directory.Exists(strxgj))
-            {
-                MessageBox.Show("找不到新改文件！",  "提示", MessageBoxButtons.OK  );
-                btnksdb.Enabled = true;
-                return;
-            }
-            //全路径
-            strysj  = Path.GetFullPath(strysj);
-            strxgj  = Path.GetFullPath(strxgj);
+                //检查路径
+                if (!cmbyswj.Text.EndsWith("\\") && !cmbyswj.Text.EndsWith("/"))  cmbyswj.Text += "\\";
+                if (!cmbxgwj.Text.EndsWith("\\") && !cmbxgwj.Text.EndsWith("/"))  cmbxgwj.Text += "\\";
+                oldyswj = cmbyswj.Text;
+                oldxgwj = cmbxgwj.Text;
+                string strysj  = oldyswj;
+                string strxgj  = oldxgwj;
+                if (!strysj.StartsWith("\\") && strysj.IndexOf(":") == -1)
+                {
+                    strysj = Application.StartupPath + "\\" + cmbyswj.Text.Replace("/", "\\");
+                }
+                if (!strxgj.StartsWith("\\") && strxgj.IndexOf(":") == -1)
+                {
+                    strxgj = Application.StartupPath + "\\" + cmbxgwj.Text.Replace("/", "\\");
+                }
+                if (!Directory.Exists(strysj))
+                {
+                    MessageBox.Show("找不到原始文件！",  "提示",   MessageBoxButtons.OK );
+                    btnksdb.Enabled  = true;
+                    return ;
+                }
+                if (!Directory.Exists(strxgj))
+                {
+                    MessageBox.Show("找不到新改文件！",  "提示", MessageBoxButtons.OK  );
+                    btnksdb.Enabled = true;
+                    return;
+                }
+                //全路径
+                strysj  = Path.GetFullPath(strysj);
+                strxgj  = Path.GetFullPath(strxgj);
  
-            //得到新文件修改文件列表 
-            ArrayList arr = GetFiles(strxgj , true );
+                //得到新文件修改文件列表 
+                ArrayList arr = GetFiles(strxgj , true );
 
-            dgvwjlb.Rows.Clear();
-            //设置时间
-            System.TimeSpan begin, now, useTs;
-            begin = new System.TimeSpan(System.DateTime.Now.Ticks);
-            //设置变量
-            FileInfo newfile;
-            FileInfo oldfile;
-            int intZs = arr.Count;
-            this.Text = this.Text + " 当前路径" + Application.StartupPath; 
-            //获取对比文件
-            for (int i = 0; i < arr.Count; i++)
-            {
-                if (i % 20 == 0)
+                dgvwjlb.Rows.Clear();
+                //设置时间
+                System.TimeSpan begin, now, useTs;
+                begin = new System.TimeSpan(System.DateTime.Now.Ticks);
+                //设置变量
+                FileInfo newfile;
+                FileInfo oldfile;
+                int intZs = arr.Count;
+                if (this.Text.IndexOf(" 当前路径") == -1) this.Text = this.Text + " 当前路径" + Application.StartupPath; 
+                //获取对比文件
+                for (int i = 0; i < arr.Count; i++)
                 {
-                    now = new System.TimeSpan(System.DateTime.Now.Ticks);
-                    useTs = begin.Subtract(now).Duration();
-                    lblxxjd.Text = "对比进度:" + i + "/" + intZs + "(" + (i * 100 / intZs ) + "%)已过" + (int)useTs.TotalSeconds +  "秒 剩余" +  (int)((intZs - i) * useTs.TotalSeconds / (i + 1))  + "秒";
-                    lblxxjd.Refresh();
-                }
+                    if (i % 20 == 0)
+                    {
+                        now = new System.TimeSpan(System.DateTime.Now.Ticks);
+                        useTs = begin.Subtract(now).Duration();
+                        lblxxjd.Text = "对比进度:" + i + "/" + intZs + "(" + (i * 100 / intZs ) + "%)已过" + (int)useTs.TotalSeconds +  "秒 剩余" +  (int)((intZs - i) * useTs.TotalSeconds / (i + 1))  + "秒";
+                        lblxxjd.Refresh();
+                    }
                 
-                bool blnBh = true;  //是否写记录
-                string strBz = "新增";  //新增或者修改
-                //获取新文件详细信息
-                newfile = new FileInfo(arr[i].ToString());
-                string strOld = arr[i].ToString().Replace(strxgj, strysj); //旧文件
-                string strYRQ = "";
-                oldfile = getFileInfo(strOld);
-                if (oldfile != null && oldfile.Exists) //旧文件存在
-                {
-                    strBz = "修改";
-                    if (strOld.IndexOf( "WHstockView" )  !=-1 )
+                    bool blnBh = true;  //是否写记录
+                    string strBz = "新增";  //新增或者修改
+                    //获取新文件详细信息
+                    newfile = new FileInfo(arr[i].ToString());
+                    string strOld = arr[i].ToString().Replace(strxgj, strysj); //旧文件
+                    string strYRQ = "";
+                    oldfile = getFileInfo(strOld);
+                    if (oldfile != null && oldfile.Exists) //旧文件存在
                     {
                         strBz = "修改";
-                    }
-                    string strFileJz = GetFileName(strOld, 3).ToLower(); //文件的后缀名
-                    //特殊文件特殊处理
-                    if (strOld.IndexOf("chatWin.js") != -1)
-                    {
-                        strBz = "修改";
-                    }
-                    if (oldfile.LastWriteTime == newfile.LastWriteTime) //文件修改日期一样
-                    { 
-                        blnBh = false;
-                    }
-                    else if (strFileJz == ".dll")//DLL 一般不修改修改时间
-                    {
-                        System.Diagnostics.FileVersionInfo fileVersionInfo_s = System.Diagnostics.FileVersionInfo.GetVersionInfo(arr[i].ToString());
-                        System.Diagnostics.FileVersionInfo fileVersionInfo_n = System.Diagnostics.FileVersionInfo.GetVersionInfo(strOld);
-                        if(fileVersionInfo_s.FileVersion == fileVersionInfo_n.FileVersion
-                            && fileVersionInfo_s.ProductVersion == fileVersionInfo_n.ProductVersion )
+                        if (strOld.IndexOf( "WHstockView" )  !=-1 )
                         {
+                            strBz = "修改";
+                        }
+                        string strFileJz = GetFileName(strOld, 3).ToLower(); //文件的后缀名
+                        //特殊文件特殊处理
+                        if (strOld.IndexOf("chatWin.js") != -1)
+                        {
+                            strBz = "修改";
+                        }
+                        if (oldfile.LastWriteTime == newfile.LastWriteTime) //文件修改日期一样
+                        { 
                             blnBh = false;
                         }
-                        else
+                        else if (strFileJz == ".dll")//DLL 一般不修改修改时间
                         {
-                            blnBh = true;
+                            System.Diagnostics.FileVersionInfo fileVersionInfo_s = System.Diagnostics.FileVersionInfo.GetVersionInfo(arr[i].ToString());
+                            System.Diagnostics.FileVersionInfo fileVersionInfo_n = System.Diagnostics.FileVersionInfo.GetVersionInfo(strOld);
+                            if(fileVersionInfo_s.FileVersion == fileVersionInfo_n.FileVersion
+                                && fileVersionInfo_s.ProductVersion == fileVersionInfo_n.ProductVersion )
+                            {
+                                blnBh = false;
+                            }
+                            else
+                            {
+                                blnBh = true;
+                            }
+                        }
+                        else //其他文件进一步判断
+                        {                        
+                            //比较文件MD5
+                            string newFileMD5 = computeMD5andSHA1.MD5File(arr[i].ToString());
+                            string oldFileMD5 = computeMD5andSHA1.MD5File(strOld);  
+                            if (newFileMD5 == oldFileMD5)
+                            {
+                                blnBh = false;
+                            }
                         }
                     }
-                    else //其他文件进一步判断
-                    {                        
-                        //比较文件MD5
-                        string newFileMD5 = computeMD5andSHA1.MD5File(arr[i].ToString());
-                        string oldFileMD5 = computeMD5andSHA1.MD5File(strOld);  
-                        if (newFileMD5 == oldFileMD5)
-                        {
-                            blnBh = false;
-                        }
+                    //写记录
+                    if (blnBh)
+                    {
+                        string strWjmc = GetFileName(arr[i].ToString(), 4);
+                        string strWjdz = GetFileName(arr[i].ToString(), 1);
+                        if (oldfile != null && oldfile.Exists) strYRQ = oldfile.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss");
+                        dgvwjlb.Rows.Add();
+                        dgvwjlb.Rows[dgvwjlb.Rows.Count - 1].Cells["colwjmc"].Value = strWjmc;
+                        dgvwjlb.Rows[dgvwjlb.Rows.Count - 1].Cells["colxgrq"].Value = newfile.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss");
+                        dgvwjlb.Rows[dgvwjlb.Rows.Count - 1].Cells["colyrq"].Value  =  strYRQ;
+                        dgvwjlb.Rows[dgvwjlb.Rows.Count - 1].Cells["colwjdx"].Value = newfile.Length;
+                        dgvwjlb.Rows[dgvwjlb.Rows.Count - 1].Cells["colzt"].Value = strBz;
+                        dgvwjlb.Rows[dgvwjlb.Rows.Count - 1].Cells["colwjdz"].Value = strWjdz;
                     }
                 }
-                //写记录
-                if (blnBh)
-                {
-                    string strWjmc = GetFileName(arr[i].ToString(), 4);
-                    string strWjdz = GetFileName(arr[i].ToString(), 1);
-                    strYRQ = oldfile.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss");
-                    dgvwjlb.Rows.Add();
-                    dgvwjlb.Rows[dgvwjlb.Rows.Count - 1].Cells["colwjmc"].Value = strWjmc;
-                    dgvwjlb.Rows[dgvwjlb.Rows.Count - 1].Cells["colxgrq"].Value = newfile.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss");
-                    dgvwjlb.Rows[dgvwjlb.Rows.Count - 1].Cells["colyrq"].Value  =  strYRQ;
-                    dgvwjlb.Rows[dgvwjlb.Rows.Count - 1].Cells["colwjdx"].Value = newfile.Length;
-                    dgvwjlb.Rows[dgvwjlb.Rows.Count - 1].Cells["colzt"].Value = strBz;
-                    dgvwjlb.Rows[dgvwjlb.Rows.Count - 1].Cells["colwjdz"].Value = strWjdz;
-                }
-            }
 
-            //选择所有文件
-            for (int i = 0; i < dgvwjlb.Rows.Count; i++)
+                //选择所有文件
+                for (int i = 0; i < dgvwjlb.Rows.Count; i++)
+                {
+                    dgvwjlb.Rows[i].Selected = true;
+                }
+
+                lblxxjd.Text = "提示：窗口开启后直接回车(Alt+F)开始比对；选择记录后点击保存发布路径(Alt+S)时请确认FM是否已下拉并及时提交；";
+                lblxxjd.Refresh();
+                dgvwjlb.RowHeadersWidth = (dgvwjlb.Rows.Count.ToString()).Length * ((int)dgvwjlb.Font.Size - 2) + 7 ;
+                btnksdb.Enabled   = true;
+                btnbclslj.Enabled = true;
+                btnbcfblj.Enabled = true;
+                btnbcfblj.Focus();
+            }
+            finally
             {
-                dgvwjlb.Rows[i].Selected = true;
+                btnksdb.Enabled   = true;
+                btnbclslj.Enabled = true;
+                btnbcfblj.Enabled = true;
             }
-
-            lblxxjd.Text = "提示：窗口开启后直接回车(Alt+F)开始比对；选择记录后点击保存发布路径(Alt+S)时请确认FM是否已下拉并及时提交；";
-            lblxxjd.Refresh();
-            dgvwjlb.RowHeadersWidth = (dgvwjlb.Rows.Count.ToString()).Length * ((int)dgvwjlb.Font.Size - 2) + 7 ;
-            btnksdb.Enabled   = true;
-            btnbclslj.Enabled = true;
-            btnbcfblj.Enabled = true;
-            btnbcfblj.Focus();
         }
 
         /// <summary>
@@ -291,186 +300,202 @@ namespace FileTool
         private void btnbclslj_Click(object sender, EventArgs e)
         {
             btnbclslj.Enabled = false;
-            //检查路径
-            if (!cmblslj.Text.EndsWith("\\") && !cmblslj.Text.EndsWith("/")) cmblslj.Text += "\\";
-            if (!cmbxgwj.Text.EndsWith("\\") && !cmbxgwj.Text.EndsWith("/")) cmbxgwj.Text += "\\";
-            oldbclj = cmblslj.Text;
-            oldxgwj = cmbxgwj.Text;
-            string strbcjl = oldbclj;
-            string strxgj = oldxgwj;
-            if (!strbcjl.StartsWith("\\"))
+            try
             {
-                strbcjl = Application.StartupPath + "\\" + cmblslj.Text.Replace("/", "\\");
-            }
-            if (!strxgj.StartsWith("\\"))
-            {
-                strxgj = Application.StartupPath + "\\" + cmbxgwj.Text.Replace("/", "\\");
-            }
-            if (!Directory.Exists(strxgj))
-            {
-                MessageBox.Show("找不到新改文件！", "提示", MessageBoxButtons.OK);
-            }
-            if (!Directory.Exists(strbcjl))
-            {
-                MessageBox.Show("找不到保存发布路径！", "提示", MessageBoxButtons.OK);
-            }
-
-            //全路径
-            strbcjl = Path.GetFullPath(strbcjl);
-            strxgj = Path.GetFullPath(strxgj);
-
-            //处理自动删除所有文件否则出现文件重复
-            if (strbcjl.IndexOf("自动") != -1)
-            {
-                if (Directory.Exists(strbcjl))
+                //检查路径
+                if (!cmblslj.Text.EndsWith("\\") && !cmblslj.Text.EndsWith("/")) cmblslj.Text += "\\";
+                if (!cmbxgwj.Text.EndsWith("\\") && !cmbxgwj.Text.EndsWith("/")) cmbxgwj.Text += "\\";
+                oldbclj = cmblslj.Text;
+                oldxgwj = cmbxgwj.Text;
+                string strbcjl = oldbclj;
+                string strxgj = oldxgwj;
+                if (!strbcjl.StartsWith("\\") && strbcjl.IndexOf(":") == -1)
                 {
-                    Directory.Delete(strbcjl, true);
+                    strbcjl = Application.StartupPath + "\\" + cmblslj.Text.Replace("/", "\\");
                 }
-                System.Threading.Thread.Sleep(1000);
+                if (!strxgj.StartsWith("\\") && strxgj.IndexOf(":") == -1)
+                {
+                    strxgj = Application.StartupPath + "\\" + cmbxgwj.Text.Replace("/", "\\");
+                }
+                if (!Directory.Exists(strxgj))
+                {
+                    MessageBox.Show("找不到新改文件！", "提示", MessageBoxButtons.OK);
+                    return;
+                }
                 if (!Directory.Exists(strbcjl))
                 {
-                    Directory.CreateDirectory(strbcjl);
+                    MessageBox.Show("找不到保存发布路径！", "提示", MessageBoxButtons.OK);
                 }
-            }
 
-            //多选一个文件的问题
-            if (dgvwjlb.SelectedRows.Count == 0)
-            {
-                int intRow = -1;
-                foreach (DataGridViewCell dgvCell in dgvwjlb.SelectedCells)
+                //全路径
+                strbcjl = Path.GetFullPath(strbcjl);
+                strxgj = Path.GetFullPath(strxgj);
+
+                //处理自动删除所有文件否则出现文件重复
+                if (strbcjl.IndexOf("自动") != -1)
                 {
-                    if (dgvCell.RowIndex != intRow)
+                    if (Directory.Exists(strbcjl))
                     {
-                        intRow = dgvCell.RowIndex;
-                        dgvCell.OwningRow.Selected = true;
+                        Directory.Delete(strbcjl, true);
+                    }
+                    System.Threading.Thread.Sleep(1000);
+                    if (!Directory.Exists(strbcjl))
+                    {
+                        Directory.CreateDirectory(strbcjl);
                     }
                 }
-            }
 
-            int intci = 0 ;
-            //已选择文件
-            foreach (DataGridViewRow dgvRow in dgvwjlb.SelectedRows)
-            {
-                string strWjmc   = dgvRow.Cells["colwjmc"].Value.ToString();
-                string strWjdz    = dgvRow.Cells["colwjdz"].Value.ToString();
-                string strCpz     = strWjdz.Replace(strxgj, strbcjl);
-                string strCpmlwj =  strCpz + strWjmc;
-
-                if (File.Exists(strCpmlwj))
+                //多选一个文件的问题
+                if (dgvwjlb.SelectedRows.Count == 0)
                 {
-                    File.Delete(strCpmlwj);
+                    int intRow = -1;
+                    foreach (DataGridViewCell dgvCell in dgvwjlb.SelectedCells)
+                    {
+                        if (dgvCell.RowIndex != intRow)
+                        {
+                            intRow = dgvCell.RowIndex;
+                            dgvCell.OwningRow.Selected = true;
+                        }
+                    }
                 }
+
+                int intci = 0 ;
+                //已选择文件
+                foreach (DataGridViewRow dgvRow in dgvwjlb.SelectedRows)
+                {
+                    string strWjmc   = dgvRow.Cells["colwjmc"].Value.ToString();
+                    string strWjdz    = dgvRow.Cells["colwjdz"].Value.ToString();
+                    string strCpz     = strWjdz.Replace(strxgj, strbcjl);
+                    string strCpmlwj =  strCpz + strWjmc;
+
+                    if (File.Exists(strCpmlwj))
+                    {
+                        File.Delete(strCpmlwj);
+                    }
 
               
-                //目录不存在则自动创建
-                if (!Directory.Exists(strCpz))
-                {
-                    Directory.CreateDirectory(strCpz);
-                }
-                //复制文件
-                File.Copy(strWjdz + strWjmc, strCpmlwj);
-                dgvRow.Cells["colzt"].Value = "成功";
-                intci++;
-            } //end enchh 已选择文件
-            btnbclslj.Enabled = true;
-            MessageBox.Show("保存临时路径成功 共 " + intci + " 项！");
+                    //目录不存在则自动创建
+                    if (!Directory.Exists(strCpz))
+                    {
+                        Directory.CreateDirectory(strCpz);
+                    }
+                    //复制文件
+                    File.Copy(strWjdz + strWjmc, strCpmlwj);
+                    dgvRow.Cells["colzt"].Value = "成功";
+                    intci++;
+                } //end enchh 已选择文件
+                btnbclslj.Enabled = true;
+                MessageBox.Show("保存临时路径成功 共 " + intci + " 项！");
+            }
+            finally
+            {
+                btnbclslj.Enabled = true;
+            }
         }
 
         private void btnbcfblj_Click(object sender, EventArgs e)
         {
             btnbcfblj.Enabled = false;
-            //检查路径
-            if(!cmbfblj.Text.EndsWith("\\") && !cmbfblj.Text.EndsWith("/"))  cmbfblj.Text += "\\";
-            if (!cmbyswj.Text.EndsWith("\\") && !cmbyswj.Text.EndsWith("/")) cmbyswj.Text += "\\";
-            if (!cmbxgwj.Text.EndsWith("\\") && !cmbxgwj.Text.EndsWith("/")) cmbxgwj.Text += "\\";
-            oldfblj = cmbfblj.Text;
-            oldyswj = cmbyswj.Text;
-            oldxgwj = cmbxgwj.Text;
-            string strfblj = oldfblj;
-            string strysj  = oldyswj;
-            string strxgwj = oldxgwj;
-            if (!strfblj.StartsWith("\\"))
+            try
             {
-                strfblj = Application.StartupPath + "\\" + cmbfblj.Text.Replace("/", "\\");
-            }
-            if (!strysj.StartsWith("\\"))
-            {
-                strysj = Application.StartupPath + "\\" + cmbyswj.Text.Replace("/", "\\");
-            }
-            if (!strxgwj.StartsWith("\\"))
-            {
-                strxgwj = Application.StartupPath + "\\" + cmbxgwj.Text.Replace("/", "\\");
-            }
-            if (!Directory.Exists(strxgwj))
-            {
-                MessageBox.Show("找不到新改文件！", "提示", MessageBoxButtons.OK);
-            }
-            if (!Directory.Exists(strfblj))
-            {
-                MessageBox.Show("找不到保存发布路径！", "提示", MessageBoxButtons.OK);
-            }
-            if (!Directory.Exists(strysj))
-            {
-                MessageBox.Show("找不到原始文件！", "提示", MessageBoxButtons.OK);
-            }
-  
-            //多选一个文件的问题
-            if (dgvwjlb.SelectedRows.Count == 0)
-            {
-                int intRow = -1;
-                foreach (DataGridViewCell dgvCell in dgvwjlb.SelectedCells)
+                //检查路径
+                if(!cmbfblj.Text.EndsWith("\\") && !cmbfblj.Text.EndsWith("/"))  cmbfblj.Text += "\\";
+                if (!cmbyswj.Text.EndsWith("\\") && !cmbyswj.Text.EndsWith("/")) cmbyswj.Text += "\\";
+                if (!cmbxgwj.Text.EndsWith("\\") && !cmbxgwj.Text.EndsWith("/")) cmbxgwj.Text += "\\";
+                oldfblj = cmbfblj.Text;
+                oldyswj = cmbyswj.Text;
+                oldxgwj = cmbxgwj.Text;
+                string strfblj = oldfblj;
+                string strysj  = oldyswj;
+                string strxgwj = oldxgwj;
+                if (!strfblj.StartsWith("\\") && strfblj.IndexOf(":") == -1)
                 {
-                    if (dgvCell.RowIndex != intRow)
-                    {
-                        intRow = dgvCell.RowIndex;
-                        dgvCell.OwningRow.Selected = true;
-                    }
+                    strfblj = Application.StartupPath + "\\" + cmbfblj.Text.Replace("/", "\\");
                 }
-            }
-
-            if (dgvwjlb.Rows.Count > 1 && dgvwjlb.SelectedRows.Count == 1)
-            {
-                if(MessageBox.Show("是否发布所选择一个文件？", "确认",  MessageBoxButtons.OKCancel, MessageBoxIcon.Question,
-                    MessageBoxDefaultButton.Button1) == DialogResult.Cancel)
+                if (!strysj.StartsWith("\\") && strysj.IndexOf(":") == -1)
                 {
-                    btnbcfblj.Enabled = true;
+                    strysj = Application.StartupPath + "\\" + cmbyswj.Text.Replace("/", "\\");
+                }
+                if (!strxgwj.StartsWith("\\") && strxgwj.IndexOf(":") == -1)
+                {
+                    strxgwj = Application.StartupPath + "\\" + cmbxgwj.Text.Replace("/", "\\");
+                }
+                if (!Directory.Exists(strxgwj))
+                {
+                    MessageBox.Show("找不到新改文件！", "提示", MessageBoxButtons.OK);
                     return;
                 }
+                if (!Directory.Exists(strfblj))
+                {
+                    MessageBox.Show("找不到保存发布路径！", "提示", MessageBoxButtons.OK);
+                }
+                if (!Directory.Exists(strysj))
+                {
+                    MessageBox.Show("找不到原始文件！", "提示", MessageBoxButtons.OK);
+                }
+  
+                //多选一个文件的问题
+                if (dgvwjlb.SelectedRows.Count == 0)
+                {
+                    int intRow = -1;
+                    foreach (DataGridViewCell dgvCell in dgvwjlb.SelectedCells)
+                    {
+                        if (dgvCell.RowIndex != intRow)
+                        {
+                            intRow = dgvCell.RowIndex;
+                            dgvCell.OwningRow.Selected = true;
+                        }
+                    }
+                }
+
+                if (dgvwjlb.Rows.Count > 1 && dgvwjlb.SelectedRows.Count == 1)
+                {
+                    if(MessageBox.Show("是否发布所选择一个文件？", "确认",  MessageBoxButtons.OKCancel, MessageBoxIcon.Question,
+                        MessageBoxDefaultButton.Button1) == DialogResult.Cancel)
+                    {
+                        btnbcfblj.Enabled = true;
+                        return;
+                    }
+                }
+
+                //全路径
+                strfblj = Path.GetFullPath(strfblj);
+                strysj  = Path.GetFullPath(strysj);
+                strxgwj = Path.GetFullPath(strxgwj);
+
+                int intci = 0;
+                //已选择文件
+                foreach (DataGridViewRow dgvRow in dgvwjlb.SelectedRows)
+                {
+                    string strWjmc   = dgvRow.Cells["colwjmc"].Value.ToString();
+                    string strWjdz   = dgvRow.Cells["colwjdz"].Value.ToString();
+                    string strCpz    = strWjdz.Replace(strxgwj, strfblj);
+                    string strCplj   = strCpz + strWjmc;
+                    string strYuanz  = strWjdz.Replace(strxgwj, strysj );
+                    string strYuanlj = strYuanz + strWjmc;
+
+                    //目录不存在则自动创建
+                    if (!Directory.Exists(strCpz))
+                    {
+                        Directory.CreateDirectory(strCpz);
+                    }
+                    if (!Directory.Exists(strYuanz))
+                    {
+                        Directory.CreateDirectory(strYuanz);
+                    }
+                    //复制文件
+                    File.Copy(strWjdz + strWjmc, strCplj,true );
+                    File.Copy(strWjdz + strWjmc, strYuanlj, true);
+                    dgvRow.Cells["colzt"].Value = "成功";
+                    intci++;
+                } //end enchh 已选择文件
+                btnbcfblj.Enabled = true;
+                MessageBox.Show("保存发布路径成功 共 " + intci + " 项！");
             }
-
-            //全路径
-            strfblj = Path.GetFullPath(strfblj);
-            strysj  = Path.GetFullPath(strysj);
-            strxgwj = Path.GetFullPath(strxgwj);
-
-            int intci = 0;
-            //已选择文件
-            foreach (DataGridViewRow dgvRow in dgvwjlb.SelectedRows)
+            finally
             {
-                string strWjmc   = dgvRow.Cells["colwjmc"].Value.ToString();
-                string strWjdz   = dgvRow.Cells["colwjdz"].Value.ToString();
-                string strCpz    = strWjdz.Replace(strxgwj, strfblj);
-                string strCplj   = strCpz + strWjmc;
-                string strYuanz  = strWjdz.Replace(strxgwj, strysj );
-                string strYuanlj = strYuanz + strWjmc;
-
-                //目录不存在则自动创建
-                if (!Directory.Exists(strCpz))
-                {
-                    Directory.CreateDirectory(strCpz);
-                }
-                if (!Directory.Exists(strYuanz))
-                {
-                    Directory.CreateDirectory(strYuanz);
-                }
-                //复制文件
-                File.Copy(strWjdz + strWjmc, strCplj,true );
-                File.Copy(strWjdz + strWjmc, strYuanlj, true);
-                dgvRow.Cells["colzt"].Value = "成功";
-                intci++;
-            } //end enchh 已选择文件
-            btnbcfblj.Enabled = true;
-            MessageBox.Show("保存发布路径成功 共 " + intci + " 项！");
+                btnbcfblj.Enabled = true;
+            }
         }
         #endregion 按钮事件
 
@@ -570,6 +595,7 @@ namespace FileTool
                 {
                     cmb.Text = strYswj;
                 }
+                dlg.Dispose();
                 //更新文件夹路径
                 old = cmb.Text;
             }
@@ -678,14 +704,14 @@ namespace FileTool
         private void btndkwjj2_Click(object sender, EventArgs e)
         {
             string lj = cmbfblj.Text;
-            if (!lj.StartsWith("\\")) lj = Application.StartupPath + "\\" + cmbfblj.Text.Replace("/", "\\");
+            if (!lj.StartsWith("\\") && lj.IndexOf(":") == -1) lj = Application.StartupPath + "\\" + cmbfblj.Text.Replace("/", "\\");
             System.Diagnostics.Process.Start("explorer.exe", Path.GetFullPath(lj));
         }
 
         private void btndkwjj3_Click(object sender, EventArgs e)
         {
             string lj = cmblslj.Text;
-            if (!lj.StartsWith("\\")) lj = Application.StartupPath + "\\" + cmblslj.Text.Replace("/", "\\");
+            if (!lj.StartsWith("\\") && lj.IndexOf(":") == -1) lj = Application.StartupPath + "\\" + cmblslj.Text.Replace("/", "\\");
             System.Diagnostics.Process.Start("explorer.exe", Path.GetFullPath(lj));
         }
 
@@ -701,7 +727,7 @@ namespace FileTool
         private void btndkwjj1_Click(object sender, EventArgs e)
         {
             string lj = cmbyswj.Text;
-            if (!lj.StartsWith("\\")) lj = Application.StartupPath + "\\" + cmbyswj.Text.Replace("/", "\\");
+            if (!lj.StartsWith("\\") && lj.IndexOf(":") == -1) lj = Application.StartupPath + "\\" + cmbyswj.Text.Replace("/", "\\");
             System.Diagnostics.Process.Start("explorer.exe", Path.GetFullPath(lj));
         }
 
@@ -729,7 +755,9 @@ namespace FileTool
                 Uri pathUri = new Uri(absolutePath);
                 Uri folderUri = new Uri(relativeTo);
                 Uri relativeUri = folderUri.MakeRelativeUri(pathUri);
-                return relativeUri.ToString();
+                // Another drive gives no relative form; spaces and other characters come back escaped.
+                if (relativeUri.IsAbsoluteUri) return absolutePath;
+                return Uri.UnescapeDataString(relativeUri.ToString());
             }
             catch
             {
@@ -741,7 +769,7 @@ namespace FileTool
         private void btndkwjjxgwj_Click(object sender, EventArgs e)
         {
             string lj = cmbxgwj.Text;
-            if (!lj.StartsWith("\\")) lj = Application.StartupPath + "\\" + cmbxgwj.Text.Replace("/", "\\");
+            if (!lj.StartsWith("\\") && lj.IndexOf(":") == -1) lj = Application.StartupPath + "\\" + cmbxgwj.Text.Replace("/", "\\");
             System.Diagnostics.Process.Start("explorer.exe", Path.GetFullPath(lj));
         }
 

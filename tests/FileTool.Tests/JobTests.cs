@@ -60,6 +60,12 @@ public class JobTests
             Assert.Equal("b", File.ReadAllText(f.Dir("发布自动/changed.txt")));
             Assert.True(File.Exists(f.Dir("发布自动/sub/added.txt")));
             Assert.Equal(new[] { "成功", "成功" }, Rows(ui, "colzt"));
+
+            ui.Get<ComboBox>("cmbxgwj").Text = f.Typed("gone");
+            ui.Click("btnbclslj");
+            Assert.Equal("找不到新改文件！", ui.Boxes.Last());
+            Assert.Equal("b", File.ReadAllText(f.Dir("new/changed.txt")));
+            Assert.True(ui.Get<Button>("btnbclslj").Enabled);
         }
     }
 

@@ -37,10 +37,10 @@ public class WindowTests
     [Fact]
     public void BrowsePicksAFolderIntoTheBox()
     {
-        Directory.CreateDirectory(Path.Combine(Application.StartupPath, "picked"));
+        Directory.CreateDirectory(Path.Combine(Application.StartupPath, "picked dir"));
         using (var ui = new Ui())
         {
-            typeof(frmFileCopy).GetField("oldyswj", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(ui.Form, "picked");
+            typeof(frmFileCopy).GetField("oldyswj", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(ui.Form, "picked dir");
             var cmb = ui.Get<ComboBox>("cmbyswj");
             using (var timer = new Timer { Interval = 300 })
             {
@@ -52,8 +52,8 @@ public class WindowTests
                 timer.Start();
                 cmb.SelectedIndex = cmb.Items.Count - 1;
             }
-            Assert.Equal("picked/", cmb.Text);
-            Assert.Equal("picked/", cmb.Items[0]);
+            Assert.Equal("picked dir/", cmb.Text);
+            Assert.Equal("picked dir/", cmb.Items[0]);
         }
     }
 
@@ -74,6 +74,38 @@ public class WindowTests
             // Mono's clipboard tells that it holds an image but does not hand the image back.
             Assert.True(Clipboard.ContainsImage());
         }
+    }
+
+    [Fact]
+    public void ScreenshotFrameFollowsTheDragAndArrowsAndAClickAloneCopiesNothing()
+    {
+        var errors = new System.Collections.Generic.List<Exception>();
+        System.Threading.ThreadExceptionEventHandler record = (s, e) => errors.Add(e.Exception);
+        Application.ThreadException += record;
+        try
+        {
+            using (var ui = new Ui())
+            {
+                Clipboard.Clear();
+                ui.Click("btnjp");
+                Assert.True(Ui.WaitFor(() => Application.OpenForms.OfType<ScreenShot>().Any()));
+                var shot = Application.OpenForms.OfType<ScreenShot>().Single();
+                Func<Rectangle> rect = () => (Rectangle)typeof(ScreenShot).GetField("Rect", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(shot);
+                Ui.Pump(500);
+                foreach (var step in new[] { "mousemove 200 200", "mousedown 1", "mousemove 150 150", "mousemove 180 170" })
+                    Ui.Xdotool(step);
+                Assert.Equal(new Rectangle(180, 170, 20, 30), rect());
+                Ui.Xdotool("mouseup 1");
+                Ui.Xdotool("key Right");
+                Assert.Equal(new Rectangle(181, 170, 20, 30), rect());
+                foreach (var step in new[] { "click 3", "mousemove 300 300", "click 1", "key Return" })
+                    Ui.Xdotool(step);
+                Assert.True(Ui.WaitFor(() => !Application.OpenForms.OfType<ScreenShot>().Any()));
+                Assert.False(Clipboard.ContainsImage());
+                Assert.Empty(errors);
+            }
+        }
+        finally { Application.ThreadException -= record; }
     }
 
     [Fact]
