@@ -76,13 +76,11 @@ namespace FileTool
                 if (!Directory.Exists(strysj))
                 {
                     MessageBox.Show("找不到原始文件！",  "提示",   MessageBoxButtons.OK );
-                    btnksdb.Enabled  = true;
                     return ;
                 }
                 if (!Directory.Exists(strxgj))
                 {
                     MessageBox.Show("找不到新改文件！",  "提示", MessageBoxButtons.OK  );
-                    btnksdb.Enabled = true;
                     return;
                 }
                 //全路径
@@ -453,7 +451,6 @@ namespace FileTool
                     if(MessageBox.Show("是否发布所选择一个文件？", "确认",  MessageBoxButtons.OKCancel, MessageBoxIcon.Question,
                         MessageBoxDefaultButton.Button1) == DialogResult.Cancel)
                     {
-                        btnbcfblj.Enabled = true;
                         return;
                     }
                 }
