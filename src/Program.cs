@@ -4,13 +4,7 @@
  * closes.
  */
 using System;
-using System.Threading;
 using System.Windows.Forms;
-using FileTool.Properties;
-using Application = System.Windows.Forms.Application;
-using MessageBox = System.Windows.Forms.MessageBox;
-using TextBox = System.Windows.Forms.TextBox;
-using Timer = System.Windows.Forms.Timer;
 
 namespace FileTool
 {
