@@ -544,7 +544,7 @@ namespace FileTool
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "云易云文件比对器";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmFileCopy_FormClosed);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.frmFileCopy_Load);
             this.Resize += new System.EventHandler(this.frmFileCopy_Resize);
             ((System.ComponentModel.ISupportInitialize)(this.dgvwjlb)).EndInit();
             this.cmsNotify.ResumeLayout(false);

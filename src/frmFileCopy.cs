@@ -182,7 +182,7 @@ namespace FileTool
 
                 lblxxjd.Text = "提示：窗口开启后直接回车(Alt+F)开始比对；选择记录后点击保存发布路径(Alt+S)时请确认FM是否已下拉并及时提交；";
                 lblxxjd.Refresh();
-                dgvwjlb.RowHeadersWidth = (dgvwjlb.Rows.Count.ToString()).Length * ((int)dgvwjlb.Font.Size - 2) + 7 ;
+                dgvwjlb.RowHeadersWidth = dgvwjlb.Rows.Count.ToString().Length * ((int)dgvwjlb.Font.Size - 2) + 7 ;
                 btnksdb.Enabled   = true;
                 btnbclslj.Enabled = true;
                 btnbcfblj.Enabled = true;
@@ -205,8 +205,7 @@ namespace FileTool
         {
             try
             {
-                FileInfo fi = new FileInfo(filename);
-                return fi;
+                return new FileInfo(filename);
             }
             catch
             {
@@ -279,7 +278,7 @@ namespace FileTool
                     //不含文件夹
                     if (strbhwjj != "")
                     {
-                        string strjzm = GetFileName(strItem, 4).ToLower(); ;
+                        string strjzm = GetFileName(strItem, 4).ToLower();
                         if (strjzm != "" && strbhwjj.IndexOf("|" + strjzm + "|") != -1) blnBh = false;
                     } //end 不含文件夹
 
@@ -496,7 +495,7 @@ namespace FileTool
         #endregion 按钮事件
 
         #region 辅助函数
-        private void Form1_Load(object sender, EventArgs e)
+        private void frmFileCopy_Load(object sender, EventArgs e)
         {
             //处理XML
             if (!XMLControl.HasXML() ) XMLControl.CreateXML();
@@ -635,7 +634,7 @@ namespace FileTool
         private string GetFileName(String strText, int iType)
         {
             string strReturn = "";
-            if (!(strText == null || string.IsNullOrEmpty(strText)))
+            if (!string.IsNullOrEmpty(strText))
             {
                 int intD = Math.Max(strText.LastIndexOf(@"\"), strText.LastIndexOf("/"));
                 int intZ = strText.LastIndexOf(@".");
@@ -795,7 +794,7 @@ namespace FileTool
             }
             catch
             {
-                System.Windows.Forms.MessageBox.Show("快捷键设置错误！", "错误");
+                MessageBox.Show("快捷键设置错误！", "错误");
             }
         }
         #endregion 热键
