@@ -126,7 +126,7 @@ namespace FileTool
                 // a fresh clone.
                 Image temp = (Image)baseImage.Clone();
                 Graphics g = Graphics.FromImage(temp);
-                Font font = new Font("宋体", 10, (FontStyle.Bold));
+                Font font = new Font("宋体", 10, FontStyle.Bold);
                 g.FillRectangle(Brushes.White, new Rectangle(e.X, (e.Y - 18), 300, 18));
                 g.DrawString(" 点击鼠标左键并拖动；Esc键或鼠标右键取消！",
                     font, Brushes.Blue, new Rectangle(e.X, (e.Y - 16), 1000, 100));
@@ -257,7 +257,7 @@ namespace FileTool
             }
             else width = Mouse_x - downPoint.X;
             Rect.Size = new Size(width, height);
-            Font font = new Font("宋体", 9, (FontStyle.Bold));
+            Font font = new Font("宋体", 9, FontStyle.Bold);
             // The hint panel sits 38 px above the frame and shows its current size.
             g.FillRectangle(Brushes.White, new Rectangle(Rect.X, (Rect.Y - 38), 410, 36));
             g.DrawString(" 回车或框内双击进入[粘贴板]；Esc键或框外双击取消；鼠标右键重选！\n 方向键(←)移位置，Shift+方向键改大小！  (大小：" + width + " x " + height + " px)", font,
