@@ -28,8 +28,7 @@ namespace FileTool
 		/// <returns></returns>
         public static bool HasXML()
         {
-            if (File.Exists(strFileName)) return true;
-            return false;
+            return File.Exists(strFileName);
         }
 
 		/// <summary>
