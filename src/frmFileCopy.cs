@@ -62,16 +62,8 @@ namespace FileTool
                 if (!cmbxgwj.Text.EndsWith("\\") && !cmbxgwj.Text.EndsWith("/"))  cmbxgwj.Text += "\\";
                 oldyswj = cmbyswj.Text;
                 oldxgwj = cmbxgwj.Text;
-                string strysj  = oldyswj;
-                string strxgj  = oldxgwj;
-                if (!strysj.StartsWith("\\") && strysj.IndexOf(":") == -1)
-                {
-                    strysj = Application.StartupPath + "\\" + cmbyswj.Text.Replace("/", "\\");
-                }
-                if (!strxgj.StartsWith("\\") && strxgj.IndexOf(":") == -1)
-                {
-                    strxgj = Application.StartupPath + "\\" + cmbxgwj.Text.Replace("/", "\\");
-                }
+                string strysj  = AbsolutePath(oldyswj);
+                string strxgj  = AbsolutePath(oldxgwj);
                 if (!Directory.Exists(strysj))
                 {
                     MessageBox.Show("找不到原始文件！",  "提示",   MessageBoxButtons.OK );
@@ -303,16 +295,8 @@ namespace FileTool
                 if (!cmbxgwj.Text.EndsWith("\\") && !cmbxgwj.Text.EndsWith("/")) cmbxgwj.Text += "\\";
                 oldbclj = cmblslj.Text;
                 oldxgwj = cmbxgwj.Text;
-                string strbcjl = oldbclj;
-                string strxgj = oldxgwj;
-                if (!strbcjl.StartsWith("\\") && strbcjl.IndexOf(":") == -1)
-                {
-                    strbcjl = Application.StartupPath + "\\" + cmblslj.Text.Replace("/", "\\");
-                }
-                if (!strxgj.StartsWith("\\") && strxgj.IndexOf(":") == -1)
-                {
-                    strxgj = Application.StartupPath + "\\" + cmbxgwj.Text.Replace("/", "\\");
-                }
+                string strbcjl = AbsolutePath(oldbclj);
+                string strxgj = AbsolutePath(oldxgwj);
                 if (!Directory.Exists(strxgj))
                 {
                     MessageBox.Show("找不到新改文件！", "提示", MessageBoxButtons.OK);
@@ -401,21 +385,9 @@ namespace FileTool
                 oldfblj = cmbfblj.Text;
                 oldyswj = cmbyswj.Text;
                 oldxgwj = cmbxgwj.Text;
-                string strfblj = oldfblj;
-                string strysj  = oldyswj;
-                string strxgwj = oldxgwj;
-                if (!strfblj.StartsWith("\\") && strfblj.IndexOf(":") == -1)
-                {
-                    strfblj = Application.StartupPath + "\\" + cmbfblj.Text.Replace("/", "\\");
-                }
-                if (!strysj.StartsWith("\\") && strysj.IndexOf(":") == -1)
-                {
-                    strysj = Application.StartupPath + "\\" + cmbyswj.Text.Replace("/", "\\");
-                }
-                if (!strxgwj.StartsWith("\\") && strxgwj.IndexOf(":") == -1)
-                {
-                    strxgwj = Application.StartupPath + "\\" + cmbxgwj.Text.Replace("/", "\\");
-                }
+                string strfblj = AbsolutePath(oldfblj);
+                string strysj  = AbsolutePath(oldyswj);
+                string strxgwj = AbsolutePath(oldxgwj);
                 if (!Directory.Exists(strxgwj))
                 {
                     MessageBox.Show("找不到新改文件！", "提示", MessageBoxButtons.OK);
@@ -698,15 +670,13 @@ namespace FileTool
         //打开输出文件路径
         private void btndkwjj2_Click(object sender, EventArgs e)
         {
-            string lj = cmbfblj.Text;
-            if (!lj.StartsWith("\\") && lj.IndexOf(":") == -1) lj = Application.StartupPath + "\\" + cmbfblj.Text.Replace("/", "\\");
+            string lj = AbsolutePath(cmbfblj.Text);
             System.Diagnostics.Process.Start("explorer.exe", Path.GetFullPath(lj));
         }
 
         private void btndkwjj3_Click(object sender, EventArgs e)
         {
-            string lj = cmblslj.Text;
-            if (!lj.StartsWith("\\") && lj.IndexOf(":") == -1) lj = Application.StartupPath + "\\" + cmblslj.Text.Replace("/", "\\");
+            string lj = AbsolutePath(cmblslj.Text);
             System.Diagnostics.Process.Start("explorer.exe", Path.GetFullPath(lj));
         }
 
@@ -721,8 +691,7 @@ namespace FileTool
 
         private void btndkwjj1_Click(object sender, EventArgs e)
         {
-            string lj = cmbyswj.Text;
-            if (!lj.StartsWith("\\") && lj.IndexOf(":") == -1) lj = Application.StartupPath + "\\" + cmbyswj.Text.Replace("/", "\\");
+            string lj = AbsolutePath(cmbyswj.Text);
             System.Diagnostics.Process.Start("explorer.exe", Path.GetFullPath(lj));
         }
 
@@ -759,12 +728,23 @@ namespace FileTool
                 return "";
             }
         }
+
+        /// <summary>
+        /// 相对路径转为程序目录下的路径；以\开头或带盘符的路径不变
+        /// </summary>
+        private string AbsolutePath(string path)
+        {
+            if (!path.StartsWith("\\") && path.IndexOf(":") == -1)
+            {
+                path = Application.StartupPath + "\\" + path.Replace("/", "\\");
+            }
+            return path;
+        }
         #endregion 窗口事件
 
         private void btndkwjjxgwj_Click(object sender, EventArgs e)
         {
-            string lj = cmbxgwj.Text;
-            if (!lj.StartsWith("\\") && lj.IndexOf(":") == -1) lj = Application.StartupPath + "\\" + cmbxgwj.Text.Replace("/", "\\");
+            string lj = AbsolutePath(cmbxgwj.Text);
             System.Diagnostics.Process.Start("explorer.exe", Path.GetFullPath(lj));
         }
 
